@@ -1,0 +1,11 @@
+using System.ServiceModel;
+
+namespace Obvetra.Contract
+{
+    [ServiceContract]
+    public interface IHelloWorld
+    {
+        [OperationContract]
+        string Getstring(string InStr);
+    }
+}
